@@ -160,6 +160,8 @@ namespace LiaoTianFu
 
                 Helper.ShiFouGengXin();
             }
+
+            Application.Run(new ShouQuan());
         }
 
         public static void getjqm()

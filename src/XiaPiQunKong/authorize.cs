@@ -212,7 +212,7 @@ namespace XiaPiQunKong
             // Returns true only when the reply reports success and the update below does not
             // throw.
             bool isOK = false;
-            string str_url = "https://oauth.open.weidian.com/oauth2/refresh_token";
+            string str_url = Helper.GetValue("ShuaXin_Url");
             Dictionary<string, object> dict = new Dictionary<string, object>();
             dict.Add("appkey", "YOUR_APP_KEY");
             dict.Add("grant_type", "refresh_token");
