@@ -49,7 +49,7 @@ class Handler(BaseHTTPRequestHandler):
         self.wfile.write(data)
 
     def do_GET(self):
-        url = urlsplit(self.path)
+        url = urlsplit(self.path.encode("latin-1").decode("utf-8", "replace"))  # a shop name typed in raw UTF-8
         q = {k: v[0] for k, v in parse_qs(url.query).items()}
         if not url.path.endswith("/oauth2/authorize"):
             return self.send_error(404)
