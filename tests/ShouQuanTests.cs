@@ -30,6 +30,7 @@ namespace LiaoTianFu.Tests
             Assert.Equal(1, row.Rows.Count);
             Assert.Equal(Helper.GetValue("access_token"), row.Rows[0]["access_token"]);
             Assert.Equal(Helper.GetValue("refresh_token"), row.Rows[0]["refresh_token"]);
+            Assert.Equal(Helper.GetValue("expire"), row.Rows[0]["expire"]);
 
             Assert.Equal("chongfu", authorize.GetweidianAccess_token(TestEnv.NewCode("ShopA"), "1"));
             Assert.Equal(Helper.GetValue("access_token"), Rows("Dp_id", openid).Rows.Cast<DataRow>().Single()["access_token"]);
@@ -96,6 +97,26 @@ namespace LiaoTianFu.Tests
             Assert.Equal(new[] { "1", "2" }, list.Items.Cast<ListViewItem>().Select(item => item.Text));
             DateTime time = DateTime.ParseExact(list.Items[1].SubItems[1].Text, "yyyy/MM/dd HH:mm:ss", null);
             Assert.True(Math.Abs((DateTime.Now - time).TotalMinutes) < 5);
+        }
+
+        [Fact]
+        public void Jiebang_WithTheServiceUnanswered_ShowsTheFailure()
+        {
+            string[] banben = GlobalParams.banben_Array;
+            GlobalParams.banben_Array = null;
+            Fm_Jiebang form = new Fm_Jiebang();
+            form.Show();
+            Form shown = null;
+            for (int i = 0; i < 100 && shown == null; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(100);
+                shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "提示");
+            }
+            GlobalParams.banben_Array = banben;
+            form.Close();
+            Assert.NotNull(shown);
+            shown.Close();
         }
 
         [Fact]

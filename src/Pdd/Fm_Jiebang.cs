@@ -28,11 +28,11 @@ namespace Pdd
         }
         private void Th_do()
         {
-            string url = GlobalParams.banben_Array[2] + GlobalParams.banben_Array[3] + "removelist.php";
-            string parma = "usertoken=" + GlobalParams.usertoken + "&medalid=" + GlobalParams.banben_Array[1] + "&submit=1";
-            string str_info = HttpHelper.HttpPost(url, parma, "gbk");
             try
             {
+                string url = GlobalParams.banben_Array[2] + GlobalParams.banben_Array[3] + "removelist.php";
+                string parma = "usertoken=" + GlobalParams.usertoken + "&medalid=" + GlobalParams.banben_Array[1] + "&submit=1";
+                string str_info = HttpHelper.HttpPost(url, parma, "gbk");
                 Model.Pdd.jieBangJiLu.Rootobject rootobject = JsonConvert.DeserializeObject<Model.Pdd.jieBangJiLu.Rootobject>(str_info);
 
                 // The list is filled only when state is 1 and removelist is present. Otherwise the
@@ -45,12 +45,12 @@ namespace Pdd
                         BingLv bing_ = new BingLv(BingDgv);
                         // Invoke runs BingDgv on the UI thread that owns the list view and blocks
                         // until it returns. An exception thrown there comes back to this thread
-                        // and is swallowed by the catch below.
+                        // and is shown by the catch below.
                         this.Invoke(bing_, list_);
                     }
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show("获取解绑记录失败：" + ex.Message, "提示"); }
         }
         public void BingDgv(List<Model.Pdd.jieBangJiLu.Removelist> list_)
         {

@@ -60,6 +60,7 @@ namespace XiaPiQunKong
 
 
             #region 保存cookie
+            cookie_str = "";
             foreach (string key in dic_cookie_str.Keys)
             {
                 // Builds "key=value; " pairs. For example, a=1 and b=2 give "a=1; b=2; ", which is
@@ -100,8 +101,7 @@ namespace XiaPiQunKong
                     dp_mo.code = code;
                     dp_mo.Dp_no = weidian_at.result.shop_name;
                     dp_mo.refresh_token = weidian_at.result.refresh_token;
-                    dp_mo.expire = exprie_time;
-                    dp_mo.cookie = cookie_str.TrimEnd(';');
+                    dp_mo.cookie = cookie_str.TrimEnd(' ').TrimEnd(';');
                     dp_mo.ShuaXin_Guoqi_time = Helper.ShiJianChuoZhuanHuan(Convert.ToDouble(exprie_time));
                     dp_mo.phone = zh;
 
