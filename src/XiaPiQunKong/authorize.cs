@@ -53,9 +53,8 @@ namespace XiaPiQunKong
             dict.Add("secret", Helper.GetValue("app_secret"));
             dict.Add("code", code);
             dict.Add("grant_type", "authorization_code");
-            string str_info = "";
             bool isUpdate = false;
-            str_info = HttpHelper.Post(str_url, dict).TrimStart('"').TrimEnd('"');
+            string str_info = HttpHelper.Post(str_url, dict).TrimStart('"').TrimEnd('"');
             WeiDian_returnAccessToken weidian_at = JsonConvert.DeserializeObject<WeiDian_returnAccessToken>(str_info);
 
 
@@ -75,15 +74,15 @@ namespace XiaPiQunKong
                     // Expiry is now plus expire_in. For example, a timestamp of 1000 with
                     // expire_in "7200" gives "8200". Non-numeric text throws and is returned as
                     // the message by the catch below.
-                    string autorize_expire = (Convert.ToInt32(Helper.GetTimeStamp()) + Convert.ToInt32(weidian_at.result.expire_in)).ToString();
+                    string authorize_expire = (Convert.ToInt32(Helper.GetTimeStamp()) + Convert.ToInt32(weidian_at.result.expire_in)).ToString();
                     // The refresh expiry is a fixed 2591999 added to the same timestamp.
-                    string exprie_time = (Convert.ToInt32(Helper.GetTimeStamp()) + 2591999).ToString();
+                    string refresh_expire = (Convert.ToInt32(Helper.GetTimeStamp()) + 2591999).ToString();
                     // When Bing_str is "2", the app-wide saved values are left alone, but the shop
                     // row and the cloud upload still happen.
                     if (Bing_str != "2")
                     {
                         Helper.SaveValue("access_token", weidian_at.result.access_token);
-                        Helper.SaveValue("expire", autorize_expire);
+                        Helper.SaveValue("expire", authorize_expire);
                         Helper.SaveValue("refresh_token", weidian_at.result.refresh_token);
                         Helper.SaveValue("Cookie_str", cookie_str.TrimEnd(' ').TrimEnd(';'));
                         Helper.SaveValue("Dp_Name", weidian_at.result.shop_name);
@@ -94,39 +93,37 @@ namespace XiaPiQunKong
                     dp_mo.Dp_id = weidian_at.result.openid;
                     dp_mo.Dp_no = weidian_at.result.shop_name;
                     dp_mo.ShouQuan_state = "1";
-                    dp_mo.ShouQuanGuoqi_time = Helper.ShiJianChuoZhuanHuan(Convert.ToDouble(autorize_expire));
+                    dp_mo.ShouQuanGuoqi_time = Helper.ShiJianChuoZhuanHuan(Convert.ToDouble(authorize_expire));
                     dp_mo.save_time = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
                     dp_mo.access_token = weidian_at.result.access_token;
-                    dp_mo.expire = autorize_expire;
+                    dp_mo.expire = authorize_expire;
                     dp_mo.code = code;
-                    dp_mo.Dp_no = weidian_at.result.shop_name;
                     dp_mo.refresh_token = weidian_at.result.refresh_token;
                     dp_mo.cookie = cookie_str.TrimEnd(' ').TrimEnd(';');
-                    dp_mo.ShuaXin_Guoqi_time = Helper.ShiJianChuoZhuanHuan(Convert.ToDouble(exprie_time));
+                    dp_mo.ShuaXin_Guoqi_time = Helper.ShiJianChuoZhuanHuan(Convert.ToDouble(refresh_expire));
                     dp_mo.phone = zh;
 
                     #region 入库
-                    DataTable dtpadel = new DataTable();
+                    DataTable dt_phone = new DataTable();
                     bool is_username = false;
                     // The lookup by phone runs only when both zh and mima are non-empty. mima is
                     // not stored anywhere.
                     if (zh != "" && mima != "")
                     {
                         // EscapeSql keeps each value inside its quoted literal.
-                        dtpadel = SQLiteHelper.QueryData("select * from Dp_info where phone='" + EscapeSql(zh) + "'", Helper.GetValue("Dp_DbName"));
+                        dt_phone = SQLiteHelper.QueryData("select * from Dp_info where phone='" + EscapeSql(zh) + "'", Helper.GetValue("Dp_DbName"));
                         is_username = true;
                     }
                     else
                     {
                         is_username = false;
                     }
-                    DataTable dt1 = new DataTable();
-                    dt1 = SQLiteHelper.QueryData("select * from Dp_info where Dp_id='" + EscapeSql(weidian_at.result.openid) + "'", Helper.GetValue("Dp_DbName"));
+                    DataTable dt_shop = SQLiteHelper.QueryData("select * from Dp_info where Dp_id='" + EscapeSql(weidian_at.result.openid) + "'", Helper.GetValue("Dp_DbName"));
                     if (is_username)
                     {
                         // On the account path, an update happens only when rows exist for both the
                         // phone and the shop id. If either lookup is empty, a new row is inserted.
-                        if (dtpadel.Rows.Count == 0 || dt1.Rows.Count == 0)
+                        if (dt_phone.Rows.Count == 0 || dt_shop.Rows.Count == 0)
                         {
                             Helper.Ins_Dp(dp_mo);
                         }
@@ -138,7 +135,7 @@ namespace XiaPiQunKong
                     }
                     else
                     {
-                        if (dt1.Rows.Count == 0)
+                        if (dt_shop.Rows.Count == 0)
                         {
                             Helper.Ins_Dp(dp_mo);
                         }
@@ -159,9 +156,9 @@ namespace XiaPiQunKong
                     zhanghu_model.shopid = dp_mo.Dp_id;
                     zhanghu_model.shopname = dp_mo.Dp_no;
                     zhanghu_model.atoken = dp_mo.access_token;
-                    zhanghu_model.atoken_expiration = autorize_expire;
+                    zhanghu_model.atoken_expiration = authorize_expire;
                     zhanghu_model.rtoken = dp_mo.refresh_token;
-                    zhanghu_model.rtoken_expiration = exprie_time;
+                    zhanghu_model.rtoken_expiration = refresh_expire;
                     zhanghu_model.app_opendate = GlobalParams.DateLine;
                     zhanghu_model.app_expiration = GlobalParams.OverTime;
                     zhanghu_model.bangding = GlobalParams.bdtype;
@@ -197,7 +194,6 @@ namespace XiaPiQunKong
         /// </summary>
         public static void JumpWeb()
         {
-            string url = Helper.GetValue("GetCode_Url");
             // Shows the authorization form without blocking and returns at once.
             ShouQuan shouQuan = new ShouQuan();
             shouQuan.StartPosition = FormStartPosition.CenterScreen;
@@ -232,11 +228,11 @@ namespace XiaPiQunKong
                     try
                     {
                         isOK = true;
-                        string autorize_expire = (Convert.ToInt32(Helper.GetTimeStamp()) + Convert.ToInt32(weidian_at.result.expire_in)).ToString();
+                        string authorize_expire = (Convert.ToInt32(Helper.GetTimeStamp()) + Convert.ToInt32(weidian_at.result.expire_in)).ToString();
                         // Only access_token, expire and ShouQuan_state change. refresh_token stays
                         // the same, so this where clause keeps matching the row on later
                         // refreshes.
-                        string sql = "update Dp_info set access_token='" + EscapeSql(weidian_at.result.access_token) + "',expire='" + autorize_expire + "',ShouQuan_state='1' where refresh_token='" + EscapeSql(refresh_token) + "'";
+                        string sql = "update Dp_info set access_token='" + EscapeSql(weidian_at.result.access_token) + "',expire='" + authorize_expire + "',ShouQuan_state='1' where refresh_token='" + EscapeSql(refresh_token) + "'";
                         SQLiteHelper.CUDData(sql, Helper.GetValue("Dp_DbName"));
                     }
                     catch (Exception)
