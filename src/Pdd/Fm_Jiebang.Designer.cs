@@ -30,15 +30,15 @@ namespace Pdd
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Fm_Jiebang));
             this.lv_jiebangShow = new System.Windows.Forms.ListView();
-            this.ch_ImgArray = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
-            this.ch_ImgUrl = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
+            this.ch_XuHao = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
+            this.ch_JiebangTime = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
             this.SuspendLayout();
             // 
             // lv_jiebangShow
             // 
             this.lv_jiebangShow.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.ch_ImgArray,
-            this.ch_ImgUrl});
+            this.ch_XuHao,
+            this.ch_JiebangTime});
             this.lv_jiebangShow.FullRowSelect = true;
             this.lv_jiebangShow.GridLines = true;
             this.lv_jiebangShow.HideSelection = false;
@@ -50,15 +50,15 @@ namespace Pdd
             this.lv_jiebangShow.UseCompatibleStateImageBehavior = false;
             this.lv_jiebangShow.View = System.Windows.Forms.View.Details;
             // 
-            // ch_ImgArray
+            // ch_XuHao
             // 
-            this.ch_ImgArray.Text = "序号";
-            this.ch_ImgArray.Width = 63;
+            this.ch_XuHao.Text = "序号";
+            this.ch_XuHao.Width = 63;
             // 
-            // ch_ImgUrl
+            // ch_JiebangTime
             // 
-            this.ch_ImgUrl.Text = "解绑时间";
-            this.ch_ImgUrl.Width = 397;
+            this.ch_JiebangTime.Text = "解绑时间";
+            this.ch_JiebangTime.Width = 397;
             // 
             // Fm_Jiebang
             // 
@@ -77,7 +77,7 @@ namespace Pdd
         #endregion
 
         private System.Windows.Forms.ListView lv_jiebangShow;
-        private System.Windows.Forms.ColumnHeader ch_ImgArray;
-        private System.Windows.Forms.ColumnHeader ch_ImgUrl;
+        private System.Windows.Forms.ColumnHeader ch_XuHao;
+        private System.Windows.Forms.ColumnHeader ch_JiebangTime;
     }
 }

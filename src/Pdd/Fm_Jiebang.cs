@@ -31,8 +31,8 @@ namespace Pdd
             try
             {
                 string url = GlobalParams.banben_Array[2] + GlobalParams.banben_Array[3] + "removelist.php";
-                string parma = "usertoken=" + GlobalParams.usertoken + "&medalid=" + GlobalParams.banben_Array[1] + "&submit=1";
-                string str_info = HttpHelper.HttpPost(url, parma, "gbk");
+                string param = "usertoken=" + GlobalParams.usertoken + "&medalid=" + GlobalParams.banben_Array[1] + "&submit=1";
+                string str_info = HttpHelper.HttpPost(url, param, "gbk");
                 Model.Pdd.jieBangJiLu.Rootobject rootobject = JsonConvert.DeserializeObject<Model.Pdd.jieBangJiLu.Rootobject>(str_info);
 
                 // The list is filled only when state is 1 and removelist is present. Otherwise the
@@ -42,8 +42,8 @@ namespace Pdd
                     if (rootobject.removelist != null)
                     {
                         List<Model.Pdd.jieBangJiLu.Removelist> list_ = rootobject.removelist.ToList();
-                        BingLv bing_ = new BingLv(BingDgv);
-                        // Invoke runs BingDgv on the UI thread that owns the list view and blocks
+                        BingLvHandler bing_ = new BingLvHandler(BingLv);
+                        // Invoke runs BingLv on the UI thread that owns the list view and blocks
                         // until it returns. An exception thrown there comes back to this thread
                         // and is shown by the catch below.
                         this.Invoke(bing_, list_);
@@ -52,7 +52,7 @@ namespace Pdd
             }
             catch (Exception ex) { MessageBox.Show("获取解绑记录失败：" + ex.Message, "提示"); }
         }
-        public void BingDgv(List<Model.Pdd.jieBangJiLu.Removelist> list_)
+        public void BingLv(List<Model.Pdd.jieBangJiLu.Removelist> list_)
         {
             try
             {
@@ -78,6 +78,6 @@ namespace Pdd
             }
 
         }
-        private delegate void BingLv(List<Model.Pdd.jieBangJiLu.Removelist> list_);
+        private delegate void BingLvHandler(List<Model.Pdd.jieBangJiLu.Removelist> list_);
     }
 }

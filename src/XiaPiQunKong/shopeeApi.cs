@@ -23,9 +23,9 @@ namespace XiaPiQunKong
             // place of a digest.
             try
             {
-                UTF8Encoding utf82 = new UTF8Encoding();
-                byte[] keyBytes = utf82.GetBytes(key);
-                byte[] messageBytes = utf82.GetBytes(message);
+                UTF8Encoding utf8 = new UTF8Encoding();
+                byte[] keyBytes = utf8.GetBytes(key);
+                byte[] messageBytes = utf8.GetBytes(message);
                 using (HMACSHA256 hmacsha256 = new HMACSHA256(keyBytes))
                 {
                     byte[] hashmessage = hmacsha256.ComputeHash(messageBytes);
