@@ -73,7 +73,7 @@ namespace Pdd.Model.WeiDian
             public string confirm_expire { get; set; }
             /// <summary>
             /// This is the order-level refund block. Each item has its own refund_info with a
-            /// different shape, Refund_Info1, even though the JSON key is the same.
+            /// different shape, Item_Refund_Info, even though the JSON key is the same.
             /// </summary>
             public Refund_Info refund_info { get; set; }
             public string status_ori { get; set; }
@@ -112,7 +112,7 @@ namespace Pdd.Model.WeiDian
         }
 
         /// <summary>
-        /// Item names its own nested types, so its Refund_Info1 cannot be exchanged with the
+        /// Item names its own nested types, so its Item_Refund_Info cannot be exchanged with the
         /// order-level Refund_Info.
         /// </summary>
         public class Item
@@ -129,7 +129,7 @@ namespace Pdd.Model.WeiDian
             public string fx_fee_rate { get; set; }
             public string merchant_code { get; set; }
             public string sku_merchant_code { get; set; }
-            public Refund_Info1 refund_info { get; set; }
+            public Item_Refund_Info refund_info { get; set; }
             public int is_delivered { get; set; }
             public int can_deliver { get; set; }
             public string deliver_status_desc { get; set; }
@@ -137,7 +137,7 @@ namespace Pdd.Model.WeiDian
             public object warehouseId { get; set; }
         }
 
-        public class Refund_Info1
+        public class Item_Refund_Info
         {
             public string item_id { get; set; }
             public string item_sku_id { get; set; }
